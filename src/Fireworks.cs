@@ -1,0 +1,63 @@
+using UnityEngine;
+using System.Collections;
+
+public class Fireworks : MonoBehaviour {
+	
+	public Transform firework;
+	public float closestDistance = 8.0f;
+	public float furthestDistance = 12.0f;
+	private float i = Screen.width;
+	private float j = Screen.height;
+	
+	// Use this for initialization
+	void Start () {
+		if (Application.isEditor) 
+		{
+			// Editor only: a step of 0.01 runs FixedUpdate 100 times a second, so input is checked
+			// more often.
+			Time.fixedDeltaTime = 0.01f;
+		}
+	
+		// Only the first touch is read, so multi-touch is turned off.
+		Input.multiTouchEnabled = false;
+	}
+	
+	//when our coroutine runs, a firework is spawned at a random distance from the camera
+	IEnumerator ShootFirework (Vector2 touchPosition) 
+	{
+		
+		Ray ray = Camera.main.ScreenPointToRay(touchPosition);
+		Transform fireworkPrefab = Instantiate(firework, ray.GetPoint(Random.Range(closestDistance, furthestDistance)), Quaternion.identity) as Transform;
+		
+		yield return true;
+	}
+    /// <summary>
+    /// A touch that began, moved or is held still each spawns a firework, so holding a finger fires
+    /// one every physics step.
+    /// </summary>
+    void FixedUpdate()
+    {
+        int touches = Input.touchCount;
+        if (touches > 0)
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Began)
+            {
+                StartCoroutine(ShootFirework(Input.GetTouch(0).position));
+            }
+            if (Input.GetTouch(0).phase == TouchPhase.Moved)
+            {
+                StartCoroutine(ShootFirework(Input.GetTouch(0).position));
+            }
+            if (Input.GetTouch(0).phase == TouchPhase.Stationary)
+            {
+                StartCoroutine(ShootFirework(Input.GetTouch(0).position));
+            }
+        }
+
+        int mouseButtonDown = Input.GetMouseButtonDown(0) ? 1 : 0;
+        if (mouseButtonDown != 0)
+        {
+            StartCoroutine(ShootFirework(Input.mousePosition));
+        }
+    }
+}
