@@ -10,7 +10,7 @@ public class Ballonmove : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-	
+	RandomPosition();
 	}
 	
 	// Update is called once per frame

@@ -13,8 +13,7 @@ public class Fireworks : MonoBehaviour {
 	void Start () {
 		if (Application.isEditor) 
 		{
-			// Editor only: a step of 0.01 runs FixedUpdate 100 times a second, so input is checked
-			// more often.
+			// Editor only: a step of 0.01 runs FixedUpdate 100 times a second.
 			Time.fixedDeltaTime = 0.01f;
 		}
 	
@@ -33,9 +32,9 @@ public class Fireworks : MonoBehaviour {
 	}
     /// <summary>
     /// A touch that began, moved or is held still each spawns a firework, so holding a finger fires
-    /// one every physics step.
+    /// one every frame.
     /// </summary>
-    void FixedUpdate()
+    void Update()
     {
         int touches = Input.touchCount;
         if (touches > 0)

@@ -8,7 +8,7 @@ public class Namebutton : MonoBehaviour {
 	initialColor=GetComponent<Renderer>().material.color;
 	
 	//random number generation is initialized by time
-	Random.seed = (int)Time.time;
+	Random.seed = System.Environment.TickCount;
 	}
 	
 	// Update is called once per frame

@@ -25,7 +25,7 @@ public class background : MonoBehaviour {
 		
 	} 
 	
-	void FixedUpdate () {
+	void Update () {
 		
 		if(Input.GetMouseButtonDown(0)) 
 		{ 

@@ -217,7 +217,8 @@ namespace UnityEngine
 		public static void Touch(Vector2 point, TouchPhase phase) => Input.touch = new Touch { position = point, phase = phase };
 		public static void Run(float seconds) { for (int n = (int)Math.Round(seconds / Time.fixedDeltaTime); n > 0; n--) Frame(); }
 
-		public static void Frame()
+		// A frame runs one physics step unless told otherwise, as a frame rate apart from the physics rate would.
+		public static void Frame(int fixedSteps = 1)
 		{
 			var answers = later.ToList();
 			later.Clear();
@@ -226,9 +227,12 @@ namespace UnityEngine
 			foreach (var b in fresh) { b.awake = true; Send(b, "Awake"); Send(b, "OnEnable"); }
 			Send(fresh, "Start");
 			var steps = routines.ToList();
-			Send(Behaviours(live, true), "FixedUpdate");
-			foreach (var g in live)
-				if (g.GetComponent<Rigidbody2D>() is Rigidbody2D body) g.transform.position += (Vector3)body.velocity * Time.fixedDeltaTime;
+			for (; fixedSteps > 0; fixedSteps--)
+			{
+				Send(Behaviours(live, true), "FixedUpdate");
+				foreach (var g in live)
+					if (g.GetComponent<Rigidbody2D>() is Rigidbody2D body) g.transform.position += (Vector3)body.velocity * Time.fixedDeltaTime;
+			}
 			if (clicked) Send(Behaviours(new[] { clicked }, true), "OnMouseDown");
 			if (hovered) Send(Behaviours(new[] { hovered }, true), "OnMouseEnter");
 			Send(Behaviours(live, true), "Update");

@@ -164,7 +164,14 @@ public class JobTests
 	{
 		Host.Frame();
 		Assert.Equal(new float[] { 0, 1, 1, 1, 1 }, Depths);
-		Clicks(10);
+		Clicks(9);
+		// A click counts once, in a frame with no physics step or with two.
+		Host.Click(default);
+		Host.Frame(0);
+		Assert.Equal(new float[] { 1, 0, 1, 1, 1 }, Depths);
+		Host.Click(default);
+		Host.Frame(2);
+		Clicks(3);
 		Assert.Equal(new float[] { 1, 0, 1, 1, 1 }, Depths);
 	}
 
