@@ -26,7 +26,7 @@ public class Fireworks : MonoBehaviour {
 	{
 		
 		Ray ray = Camera.main.ScreenPointToRay(touchPosition);
-		Transform fireworkPrefab = Instantiate(firework, ray.GetPoint(Random.Range(closestDistance, furthestDistance)), Quaternion.identity) as Transform;
+		Instantiate(firework, ray.GetPoint(Random.Range(closestDistance, furthestDistance)), Quaternion.identity);
 		
 		yield return true;
 	}
@@ -36,8 +36,7 @@ public class Fireworks : MonoBehaviour {
     /// </summary>
     void Update()
     {
-        int touches = Input.touchCount;
-        if (touches > 0)
+        if (Input.touchCount > 0)
         {
             if (Input.GetTouch(0).phase == TouchPhase.Began)
             {
@@ -53,8 +52,7 @@ public class Fireworks : MonoBehaviour {
             }
         }
 
-        int mouseButtonDown = Input.GetMouseButtonDown(0) ? 1 : 0;
-        if (mouseButtonDown != 0)
+        if (Input.GetMouseButtonDown(0))
         {
             StartCoroutine(ShootFirework(Input.mousePosition));
         }

@@ -21,7 +21,7 @@ public class Move : MonoBehaviour {
 		if(transform.position.y>2.7f)
 		{
 			Destroy(gameObject);
-			Instantiate(firework, new Vector3(transform.position.x, (float)3.0,0), Quaternion.Euler(0,180.0f,0));
+			Instantiate(firework, new Vector3(transform.position.x, 3.0f,0), Quaternion.Euler(0,180.0f,0));
 			DeleteClone();
 		}
 	}

@@ -22,8 +22,7 @@ public class Namebutton : MonoBehaviour {
 		float g = Random.Range(0f, 1f);
 		float b = Random.Range(0f, 1f);
 		//random RGB colors are generated for button color
-		Color c = new Color(r, g, b, 1);
-		GetComponent<Renderer>().material.color =c;
+		GetComponent<Renderer>().material.color = new Color(r, g, b, 1);
 
 
 
