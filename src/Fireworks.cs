@@ -6,8 +6,8 @@ public class Fireworks : MonoBehaviour {
 	public Transform firework;
 	public float closestDistance = 8.0f;
 	public float furthestDistance = 12.0f;
-	private float i = Screen.width;
-	private float j = Screen.height;
+	private float screenWidth = Screen.width;
+	private float screenHeight = Screen.height;
 	
 	// Use this for initialization
 	void Start () {

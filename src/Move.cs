@@ -31,12 +31,12 @@ public class Move : MonoBehaviour {
 	}
 	void DeleteClone()
 	{
-		GameObject[] discs = GameObject.FindGameObjectsWithTag("fireworks");
-		foreach (GameObject disc in discs)
+		GameObject[] fireworks = GameObject.FindGameObjectsWithTag("fireworks");
+		foreach (GameObject clone in fireworks)
 		{
-			if (disc.name=="fireworks(Clone)")
+			if (clone.name=="fireworks(Clone)")
 			{
-				Destroy(disc,2.0f);
+				Destroy(clone,2.0f);
 				
 			}
 		}

@@ -20,11 +20,11 @@ public class Spawner1 : MonoBehaviour {
 	{
 		Invoke ("SpawnObject", 2);
 		//Random rasgele sayı üret.
-		int NumberOfVitaminTypes = fisek.Length;
+		int numberOfRockets = fisek.Length;
 		// Integer Random.Range excludes its max, so any index of fisek can be picked; an empty
 		// array throws here.
-		int vitType = Random.Range(0, NumberOfVitaminTypes);
-		Instantiate(fisek[vitType],new Vector3(transform.position.x,transform.position.y,-5),Quaternion.identity);
+		int rocketIndex = Random.Range(0, numberOfRockets);
+		Instantiate(fisek[rocketIndex],new Vector3(transform.position.x,transform.position.y,-5),Quaternion.identity);
 		
 
 	}
